@@ -44,7 +44,7 @@ public class PlayerController: MonoBehaviour
             return;
 
         // We only update when it is player's turn
-        if (m_turnManager.Mode != GameMode.PlayerTurn)
+        if (m_turnManager.Mode != TurnManager.TurnModes.Adventure)
         {
             // Discarding the stored action outside the player's turn stops input given during
             // another phase from carrying over into the next player turn.
@@ -65,8 +65,8 @@ public class PlayerController: MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing here calls this method; it runs the stored action once, then clears it so a second
-    /// call does nothing.
+    /// TurnManager calls this through SendMessage after UserActed; it runs the stored action once,
+    /// then clears it so a second call does nothing.
     /// </summary>
     void UpdatePlayerTurn () // Trigger when the AdventureManager tells you to
     {

@@ -16,6 +16,9 @@ public class TimedWorldQuest : WorldQuest
         : base(type, start, end)
     {
         TimeLimit = limit;
+        // The base constructor filled the text before TimeLimit was set.
+        Description = FixString(type.Description);
+        Info = FixString(type.Info);
     }
     
     public override void NextTurn()

@@ -1,0 +1,5 @@
+public enum PlayerHudMode
+{
+    Disable,
+    Target,
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class Skill
+{
+    public string Name;
+}

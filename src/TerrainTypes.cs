@@ -1,0 +1,5 @@
+public enum TerrainTypes
+{
+    Land,
+    Water,
+}

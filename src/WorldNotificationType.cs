@@ -1,0 +1,5 @@
+public enum WorldNotificationType
+{
+    Info,
+    Reward,
+}
