@@ -95,7 +95,8 @@ public static class Program
         {
             MultiStageQuest hunt = q as MultiStageQuest;
             Quest current = (null == hunt) ? q : hunt.Stages[hunt.CurrentStage];
-            Console.WriteLine("  quest: " + q.Description + ", go to " + current.End);
+            string stage = (null == hunt) ? string.Empty : ", stage " + (hunt.CurrentStage + 1) + " of " + hunt.Stages.Count;
+            Console.WriteLine("  quest: " + q.Description + stage + ", go to " + current.End);
         }
         GameObject player = GameObject.Find("Player");
         if (null != player)

@@ -31,16 +31,16 @@ public static class Scene
             new WorldEventChoice { Text = "Walk on", Response = string.Empty },
         },
     });
-    public static readonly TownWorldEventType Rivalry = Asset("Events", new TownWorldEventType
+    public static readonly TownWorldEventType Bandits = Asset("Events", new TownWorldEventType
     {
-        name = "Rivalry", Dialog = EventDialog<TownWorldEventUI>(), NumTowns = 3, UseMainTown = true, Description = "{Town2} and {Town3} quarrel",
-        Details = "Both ask {Town} to take their side.",
+        name = "Bandits", Dialog = EventDialog<TownWorldEventUI>(), NumTowns = 2, UseMainTown = true, Description = "{Town2} asks for help",
+        Details = "Bandits raid the roads of {Town2}, and its elders send to {Town1}.",
         Choices = new WorldEventChoice[]
         {
-            new WorldEventChoice { Text = "Side with {Town2}", Response = "{Town2} thanks you." },
-            new WorldEventChoice { Text = "Side with {Town3}", Response = "{Town3} thanks you." },
+            new WorldEventChoice { Text = "Send {Town}'s guards to {Town2}", Response = "{Town2} will not forget it." },
+            new WorldEventChoice { Text = "Keep the guards in {Town1}", Response = "{Town2} is left to itself." },
         },
-        TownChoices = new TownEventChoice[] { new TownEventChoice { Town = 1, WinnerAlliance = 10, LoserAlliance = -5 }, new TownEventChoice { Town = 2, WinnerAlliance = 10, LoserAlliance = -5 } },
+        TownChoices = new TownEventChoice[] { new TownEventChoice { Town = 1, WinnerAlliance = 10, LoserAlliance = -5 }, new TownEventChoice { Town = 0, WinnerAlliance = 10, LoserAlliance = -5 } },
     });
     public static readonly MonsterHuntWorldEventType MonsterHunt = Asset("Events", new MonsterHuntWorldEventType
     {

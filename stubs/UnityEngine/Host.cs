@@ -71,17 +71,23 @@ namespace UnityEngine
             foreach (string method in new string[] { "Start", "Update", "OnGUI" })
             {
                 bool start = method == "Start";
-                foreach (GameObject go in GameObject.s_scene.ToArray())
+                // Behaviours made or enabled by a Start still start before the first Update.
+                for (bool again = true; again; )
                 {
-                    foreach (Component c in go.m_components.ToArray())
+                    again = false;
+                    foreach (GameObject go in GameObject.s_scene.ToArray())
                     {
-                        MonoBehaviour b = c as MonoBehaviour;
-                        if (null == b || !b.enabled || b.m_started == start)
+                        foreach (Component c in go.m_components.ToArray())
                         {
-                            continue;
+                            MonoBehaviour b = c as MonoBehaviour;
+                            if (null == b || !b.enabled || b.m_started == start)
+                            {
+                                continue;
+                            }
+                            b.m_started = true;
+                            again = start;
+                            Call(b, method);
                         }
-                        b.m_started = true;
-                        Call(b, method);
                     }
                 }
             }
