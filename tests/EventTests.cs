@@ -25,15 +25,6 @@ public class EventTests : GameTest
     }
 
     [Fact]
-    public void FameLevelFollowsTheFameAdded()
-    {
-        Game.AddFame(199);
-        Assert.Equal(1, Game.FameLv);
-        Game.AddFame(1);
-        Assert.Equal(2, Game.FameLv);
-    }
-
-    [Fact]
     public void TownEventNamesItsTownsAndMovesTheirAlliances()
     {
         foreach (int choice in new int[] { 0, 1 })

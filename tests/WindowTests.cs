@@ -123,6 +123,7 @@ public class WindowTests : GameTest
         Assert.Equal(PlayerHudMode.Target, hud.Mode);
         Click("Cancel");
         Assert.Equal(PlayerHudMode.Disable, hud.Mode);
+        Assert.Equal(60, Gold);
         Click("Parry");
         Click("Bea");
         Assert.Equal(PlayerHudMode.Disable, hud.Mode);
