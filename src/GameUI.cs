@@ -73,14 +73,14 @@ public static class GameUI
     }
 
     /// <summary>
-    /// x is the left edge, the centre or the right edge of the text, as the alignment says.
+    /// x is the left edge of the text, or its centre when centred.
     /// </summary>
     public static void Label(float x, float y, string text, TextAlignment alignment = TextAlignment.Left)
     {
         Vector2 size = MeasureText(text);
-        if (alignment != TextAlignment.Left)
+        if (alignment == TextAlignment.Center)
         {
-            x -= (alignment == TextAlignment.Center) ? size.x * 0.5f : size.x;
+            x -= size.x * 0.5f;
         }
         GUI.Label(new Rect(x, y, size.x, size.y), text);
     }

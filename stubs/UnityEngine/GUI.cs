@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         Left,
         Center,
-        Right,
     }
 
     public static class Screen

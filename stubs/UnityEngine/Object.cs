@@ -78,11 +78,6 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        public void SendMessage(string methodName)
-        {
-            gameObject.SendMessage(methodName);
-        }
-
         internal Component Copy()
         {
             return (Component)MemberwiseClone();
