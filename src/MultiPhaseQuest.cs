@@ -37,17 +37,35 @@ public class MultiPhaseQuest : Quest
         }
     }
     
+    public override void NextTurn()
+    {
+        base.NextTurn();
+        foreach(Quest q in Phases)
+        {
+            // Finished phases are skipped, so a timed one does not fail after it is done.
+            if( !q.Completed)
+            {
+                q.NextTurn();
+            }
+        }
+    }
+    
     public override void PartyMoved(WorldParty wp, Point worldPoint)
     {
         foreach(Quest q in Phases)
         {
-            q.PartyMoved(wp, worldPoint);
+            // Finished phases are skipped so they do not tell their owners again.
+            if( !q.Completed)
+            {
+                q.PartyMoved(wp, worldPoint);
+            }
         }
         CheckComplete();
     }
     
     private void CheckComplete()
     {
+        bool wasCompleted = Completed;
         int completed = 0;
         foreach(Quest q in Phases)
         {
@@ -66,9 +84,9 @@ public class MultiPhaseQuest : Quest
             // With no phases this is 0 == 0, so the quest counts as complete.
             Completed = completed == Phases.Count;
         }
-        if (Completed)
+        if (Completed && !wasCompleted)
         {
-            // Signalled on every check while completed, so owners may be told more than once.
+            // Owners are told once, when the quest first completes.
             SignalOwnersComplete();
         }
     }

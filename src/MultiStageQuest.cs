@@ -40,8 +40,11 @@ public class MultiStageQuest : Quest
     public override void NextTurn()
     {
         base.NextTurn();
-        // Only the active stage receives turns.
-        Stages[CurrentStage].NextTurn();
+        // Only the active stage receives turns; after the last stage there is none.
+        if (CurrentStage < Stages.Count)
+        {
+            Stages[CurrentStage].NextTurn();
+        }
     }
     
     void NextStage()
@@ -62,6 +65,10 @@ public class MultiStageQuest : Quest
     
     public override void PartyMoved(WorldParty wp, Point worldPoint)
     {
+        if (CurrentStage == Stages.Count)
+        {
+            return;
+        }
         Stages[CurrentStage].PartyMoved(wp, worldPoint);
         // Advances as soon as the active stage completes from movement.
         if (Stages[CurrentStage].Completed)
@@ -72,7 +79,7 @@ public class MultiStageQuest : Quest
     
     public override bool CompleteMission(Point point)
     {
-        if (Stages[CurrentStage].CompleteMission(point))
+        if (CurrentStage < Stages.Count && Stages[CurrentStage].CompleteMission(point))
         {
             NextStage();
         }

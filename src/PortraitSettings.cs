@@ -23,9 +23,10 @@ public class PortraitSettings : IXmlSerializable
     public void ReadXml(XmlReader reader)
     {
         reader.MoveToContent();
+        bool empty = reader.IsEmptyElement;
         reader.ReadStartElement();
         // For an empty element, Parts is not assigned and keeps its earlier value.
-        if (!reader.IsEmptyElement)
+        if (!empty)
         {
             Parts = new FaceParts();
             // The reads must follow the same order as the writes in WriteXml.
@@ -42,6 +43,7 @@ public class PortraitSettings : IXmlSerializable
             // Dictionary.Add throw.
             for (int i = 0; i < colorKeys.Count; i++)
                 Parts.Colors.Add(colorKeys[i], colorsValues[i]);
+            reader.ReadEndElement();
         }
     }
 

@@ -116,13 +116,14 @@ public class Quest : IXmlSerializable
     
     /// <summary>
     /// Fields must be read in the same order WriteXml writes them; subclasses append their data
-    /// after these.
+    /// after these, and XmlReaderEx reads the end element once they are done.
     /// </summary>
     public virtual void ReadXml(System.Xml.XmlReader reader)
     {
         reader.MoveToContent();
+        bool empty = reader.IsEmptyElement;
         reader.ReadStartElement();
-        if (!reader.IsEmptyElement)
+        if (!empty)
         {
             string typename = XmlReaderEx.Read<string>(reader);
             // The type is stored by asset name and looked up again on load.

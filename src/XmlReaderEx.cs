@@ -16,7 +16,7 @@ public static class XmlReaderEx
         reader.MoveToContent();
         int depth = reader.Depth;
         object value = new XmlSerializer(type).Deserialize(reader);
-        // Quest and PortraitSettings stop on their own end element: step past it.
+        // Quest.ReadXml stops on its own end element, as subclasses read on after it: step past it.
         if (reader.NodeType == XmlNodeType.EndElement && reader.Depth == depth)
         {
             reader.ReadEndElement();

@@ -95,6 +95,9 @@ public class QuestTests : GameTest
         Assert.True(q.Completed);
         QuestManager.PartyMoved(Scene.Party, Town);
         QuestManager.NextTurn();
+        q.NextTurn();
+        q.PartyMoved(Scene.Party, Town);
+        Assert.True(q.CompleteMission(Town));
         Assert.Equal(2, MessageLog.Messages.FindAll((m) => m.Key.EndsWith("Quest complete: Errand")).Count);
     }
 
@@ -104,21 +107,31 @@ public class QuestTests : GameTest
         foreach (bool any in new bool[] { true, false })
         {
             Game.World.Events.Clear();
-            Quest q = Begin(new MultiPhaseQuestType { CompleteAny = any, Description = "", Info = "", Phases = new QuestType[] { Type(QuestGoal.GoTo), Type(QuestGoal.GoAndDo) } });
+            MessageLog.Messages.Clear();
+            Quest q = Begin(new MultiPhaseQuestType { CompleteAny = any, Description = "Phases", Info = "", Phases = new QuestType[] { Type(QuestGoal.GoTo), Type(QuestGoal.GoAndDo) } });
             Assert.Equal(2, Game.World.Events.Count);
+            QuestManager.PartyMoved(Scene.Party, Mine);
             QuestManager.PartyMoved(Scene.Party, Mine);
             Assert.Equal(any, q.Completed);
             Assert.True(q.CompleteMission(Mine));
+            // Each phase and the whole quest tell the two owners once.
+            Assert.Equal(6, MessageLog.Messages.FindAll((m) => m.Key.Contains("Quest complete")).Count);
         }
+        MultiPhaseQuest timed = (MultiPhaseQuest)Begin(new MultiPhaseQuestType { Description = "", Info = "", Phases = new QuestType[] { s_timed } });
+        for (int turn = 0; turn < 3; turn++)
+        {
+            QuestManager.NextTurn();
+        }
+        Assert.True(timed.Phases[0].Completed);
     }
 
-    static string Save(SaveData.QuestList list)
+    static string Save(object value)
     {
         StringBuilder xml = new StringBuilder();
         using (XmlWriter writer = XmlWriter.Create(xml))
         {
             writer.WriteStartElement("Save");
-            XmlWriterEx.Write(writer, list);
+            XmlWriterEx.Write(writer, value, value.GetType());
             XmlWriterEx.Write(writer, 7);
             writer.WriteEndElement();
         }
@@ -162,6 +175,13 @@ public class QuestTests : GameTest
         Assert.Equal(new string[] { "Elf", "Female", "Pale", "Mage" }, new string[] { back.Parts.Race, back.Parts.Sex, back.Parts.SkinType, back.Parts.Class });
         Assert.Equal("Hair5", back.Parts.Parts[1].Name + back.Parts.Parts[1].Variation);
         Assert.Equal(portrait.Parts.Colors, back.Parts.Colors);
+        portrait.Parts.Race = "";
+        using (XmlReader reader = XmlReader.Create(new StringReader(Save(portrait))))
+        {
+            reader.ReadStartElement("Save");
+            Assert.Equal("Female", ((PortraitSettings)serializer.Deserialize(reader)).Parts.Sex);
+            Assert.Equal(7, XmlReaderEx.Read<int>(reader));
+        }
     }
 
     [Fact]
