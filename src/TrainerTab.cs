@@ -98,8 +98,7 @@ public class TrainerTab : BuildingTab
         {
             // Slots beyond Members.Count are drawn empty and cannot be picked.
             var character = y < InteractingParty.Members.Count ? InteractingParty.Members[y] as Character : null;
-            // Row y/2 uses ProfileWidth as its step height.
-            float i = partyY + y / 2 * (GameUI.ProfileWidth + GameUI.ProfilePadding);
+            float i = partyY + y / 2 * (GameUI.ProfileHeight + GameUI.ProfilePadding);
             float j = partyX + y % 2 * (GameUI.ProfileWidth + GameUI.ProfilePadding);
             GameUI.ProfileButtonMode buttonMode = GameUI.ProfileButtonMode.Both;
             // m_selectedItem must be valid here; it is set before LearnSkill switches into
@@ -114,7 +113,7 @@ public class TrainerTab : BuildingTab
         return null;
     }
     /// <summary>
-    /// Compares the displayed text, so costs sort as strings: "100" comes before "20".
+    /// Costs compare as numbers, other columns by their displayed text.
     /// </summary>
     void SortItems(List<TrainerSkill> items, HeaderColumn column, SortMode mode)
     {
@@ -122,11 +121,11 @@ public class TrainerTab : BuildingTab
         {
             if (mode == SortMode.Ascending)
             {
-                return string.Compare(ColumnFormatter(column, x), ColumnFormatter(column, y));
+                return column.Name == "Cost" ? x.Cost.CompareTo(y.Cost) : string.Compare(ColumnFormatter(column, x), ColumnFormatter(column, y));
             }
             else
             {
-                return string.Compare(ColumnFormatter(column, y), ColumnFormatter(column, x));
+                return column.Name == "Cost" ? y.Cost.CompareTo(x.Cost) : string.Compare(ColumnFormatter(column, y), ColumnFormatter(column, x));
             }
         });
     }

@@ -85,7 +85,7 @@ public class TrainerUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Compares the displayed text, so costs sort as strings.
+    /// Costs compare as numbers, other columns by their displayed text.
     /// </summary>
     void SortItems(List<TrainerSkill> items, HeaderColumn column, SortMode mode)
     {
@@ -93,11 +93,11 @@ public class TrainerUI : MonoBehaviour
         {
             if (mode == SortMode.Ascending)
             {
-                return string.Compare(ColumnFormatter(column, x), ColumnFormatter(column, y));
+                return column.Name == "Cost" ? x.Cost.CompareTo(y.Cost) : string.Compare(ColumnFormatter(column, x), ColumnFormatter(column, y));
             }
             else
             {
-                return string.Compare(ColumnFormatter(column, y), ColumnFormatter(column, x));
+                return column.Name == "Cost" ? y.Cost.CompareTo(x.Cost) : string.Compare(ColumnFormatter(column, y), ColumnFormatter(column, x));
             }
         });
     }
