@@ -60,7 +60,7 @@ public class TabbedWorldUI : MonoBehaviour
         // Instantiate and hide tabs
         foreach (BuildingTab tab in TabTypes)
 		{
-			BuildingTab newTab = (BuildingTab)Instantiate(tab);
+			BuildingTab newTab = Instantiate(tab);
 			newTab.enabled = false;
 			newTab.transform.parent = transform;
             Tabs.Add(newTab);

@@ -77,7 +77,7 @@ public class UIManager : MonoBehaviour
         
         // Instantiates a copy of the given prefab; callers must use the returned object, not the
         // argument.
-        UIDialog newDialog = Object.Instantiate(dialogType) as UIDialog;
+        UIDialog newDialog = Object.Instantiate(dialogType);
         // Parented under the manager so it survives scene loads with it.
         newDialog.transform.parent = Instance.transform;
         newDialog.enabled = true;

@@ -138,8 +138,7 @@ public class WorldEventType : ScriptableObject
     {
         if (null == s_eventTypes)
         {
-            WorldEventType[] eventTypes = System.Array.ConvertAll(Resources.LoadAll("Events", typeof(WorldEventType)), (o) => (WorldEventType)o);
-            s_eventTypes = eventTypes;
+            s_eventTypes = System.Array.ConvertAll(Resources.LoadAll("Events", typeof(WorldEventType)), (o) => (WorldEventType)o);
         }
         return s_eventTypes;
     }
