@@ -37,12 +37,12 @@ public class PortraitSettings : IXmlSerializable
             Parts.Parts = XmlReaderEx.Read<List<FacePart>>(reader);
             // Colours are stored as two lists, keys then values, and paired by index.
             List<string> colorKeys = XmlReaderEx.Read<List<string>>(reader);
-            List<string> colorsValues = XmlReaderEx.Read<List<string>>(reader);
+            List<string> colorValues = XmlReaderEx.Read<List<string>>(reader);
             Parts.Colors = new Dictionary<string,string>();
             // The value list must be at least as long as the key list. A repeated key makes
             // Dictionary.Add throw.
             for (int i = 0; i < colorKeys.Count; i++)
-                Parts.Colors.Add(colorKeys[i], colorsValues[i]);
+                Parts.Colors.Add(colorKeys[i], colorValues[i]);
             reader.ReadEndElement();
         }
     }

@@ -94,21 +94,21 @@ public class TrainerTab : BuildingTab
     Character SelectPartyMember(float partyX, float partyY)
     {
         // Draw party members
-        for (int y = 0; y < InteractingParty.NumMembers; ++y)
+        for (int index = 0; index < InteractingParty.NumMembers; ++index)
         {
             // Slots beyond Members.Count are drawn empty and cannot be picked.
-            var character = y < InteractingParty.Members.Count ? InteractingParty.Members[y] as Character : null;
-            float i = partyY + y / 2 * (GameUI.ProfileHeight + GameUI.ProfilePadding);
-            float j = partyX + y % 2 * (GameUI.ProfileWidth + GameUI.ProfilePadding);
+            var character = index < InteractingParty.Members.Count ? InteractingParty.Members[index] as Character : null;
+            float y = partyY + index / 2 * (GameUI.ProfileHeight + GameUI.ProfilePadding);
+            float x = partyX + index % 2 * (GameUI.ProfileWidth + GameUI.ProfilePadding);
             GameUI.ProfileButtonMode buttonMode = GameUI.ProfileButtonMode.Both;
             // m_selectedItem must be valid here; it is set before LearnSkill switches into
             // selection mode.
             bool enabled = character != null && CanLearn(character, Skills[m_selectedItem].Skill);
-            if (GameUI.DrawProfile(character, j, i, buttonMode, enabled))
+            if (GameUI.DrawProfile(character, x, y, buttonMode, enabled))
             {
                 return character;
             }
-            j += GameUI.ProfileWidth + GameUI.ProfilePadding;
+            x += GameUI.ProfileWidth + GameUI.ProfilePadding;
         }
         return null;
     }

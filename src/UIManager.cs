@@ -56,8 +56,8 @@ public class UIManager : MonoBehaviour
         }
         else if (Game.CurrentMode == GameMode.Town)
         {
-            TownUI wu = GameObject.Find("TownUI").GetComponent<TownUI>();
-            wu.enabled = false;
+            TownUI tu = GameObject.Find("TownUI").GetComponent<TownUI>();
+            tu.enabled = false;
         }
         else if (Game.CurrentMode == GameMode.MainMenu)
         {
@@ -117,13 +117,13 @@ public class UIManager : MonoBehaviour
             }
             else if (Game.CurrentMode == GameMode.Town)
             {
-                TownUI wu = GameObject.Find("TownUI").GetComponent<TownUI>();
-                wu.enabled = true;
+                TownUI tu = GameObject.Find("TownUI").GetComponent<TownUI>();
+                tu.enabled = true;
             }
             else if (Game.CurrentMode == GameMode.MainMenu)
             {
-                MainMenu wu = GameObject.Find("Main Menu").GetComponent<MainMenu>();
-                wu.enabled = true;
+                MainMenu ma = GameObject.Find("Main Menu").GetComponent<MainMenu>();
+                ma.enabled = true;
             }
             else
             {

@@ -54,11 +54,11 @@ public class WorldEventType : ScriptableObject
             worldEvent.OnChoiceApplied = (WorldEventType wet, int choice) =>
                 {
                 
-                    MonsterHuntWorldEventType mlet = e as MonsterHuntWorldEventType;
-                    int numMonstersSpawned = mlet.NumMonstersSpawned[choice];
+                    MonsterHuntWorldEventType huntEvent = e as MonsterHuntWorldEventType;
+                    int numMonstersSpawned = huntEvent.NumMonstersSpawned[choice];
                     if (numMonstersSpawned > 0)
                     {
-                        int targetIndex = mlet.TownChoices[choice].Town;
+                        int targetIndex = huntEvent.TownChoices[choice].Town;
                         Town target = null;
                         // -1 selects the main town instead of one of the chosen towns.
                         if (targetIndex == -1)
